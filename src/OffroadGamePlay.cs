@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Ads_Plugin_By_Sohail;
+using Ads_Plugin_By_Ixrotor;
 using UnityEngine.Advertisements;				
 
 public class OffroadGamePlay : MonoBehaviour {

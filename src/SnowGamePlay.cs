@@ -1,5 +1,4 @@
 using UnityEngine;
-using GoogleMobileAds.Api;
 using UnityEngine.SceneManagement;
 using UnityEngine.Advertisements;
 using UnityEngine.UI;
