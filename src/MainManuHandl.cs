@@ -55,10 +55,6 @@ public class MainManuHandl : MonoBehaviour
         Time.timeScale = 1;
         Plugins_Initilization.Show_AdmobBanner_TopLeft_SmallSize();
         PlayerPrefs.SetInt("freemode", 0);
-        PlayerPrefs.SetInt("sbool", 0);
-        PlayerPrefs.SetInt("cbool", 0);
-        PlayerPrefs.SetInt("ftbool", 0);
-        PlayerPrefs.SetInt("Cashh",500);
         nameTxt.text = PlayerPrefs.GetString("PlayerName").ToString();
         // "failmain" set to 1 brings the player back to the main panel (Panel[0]) with the others
         // hidden.

@@ -371,7 +371,7 @@ loadtime = 6;
 			Debug.Log("The ad was successfully shown.");
 			if (PlayerPrefs.GetInt ("Video_Options") == 1) 
 			{
-				PlayerPrefs.SetInt ("Coins", PlayerPrefs.GetInt ("Coins") + 50);  
+				PlayerPrefs.SetInt ("Cashh", PlayerPrefs.GetInt ("Cashh") + 50);  
 			} 	
 
 			break;

@@ -110,9 +110,7 @@ public class SnowFinalPoint : MonoBehaviour {
 
 
 
-					// This replaces the array element with the carName Text object itself rather
-					// than copying its text.
-					namee [0] = carName [0];
+					namee [0].text = carName [0].text;
 					namee [1].text = "Morkel";
 					namee [2].text = "Goldi";
 
@@ -204,7 +202,7 @@ public class SnowFinalPoint : MonoBehaviour {
 
 
 
-					namee [0] = carName [0];
+					namee [0].text = carName [0].text;
 					namee [1].text = "Morkel";
 					namee [2].text = "Goldi";
 
@@ -280,7 +278,7 @@ public class SnowFinalPoint : MonoBehaviour {
 
 
 
-					namee [0] = carName [0];
+					namee [0].text = carName [0].text;
 					namee [1].text = "Morkel";
 					namee [2].text = "Goldi";
 

@@ -337,11 +337,10 @@ public class SnowGamePlay : MonoBehaviour {
 		switch (result) {
 		case ShowResult.Finished:
 			Debug.Log ("The ad was successfully shown.");
-			// Only a fully watched ad with option 1 awards 50 to Coins, which is a separate
-			// balance from Cashh.
+			// Only a fully watched ad with option 1 awards 50 to Cashh.
 			if (PlayerPrefs.GetInt ("Video_Options") == 1) {
 
-				PlayerPrefs.SetInt ("Coins", PlayerPrefs.GetInt ("Coins") + 50);
+				PlayerPrefs.SetInt ("Cashh", PlayerPrefs.GetInt ("Cashh") + 50);
 		
 			} else {
 		
