@@ -95,11 +95,11 @@ public static class Scenes
 
     static void Snow()
     {
+        var finish = Finish(Add<SnowFinalPoint>("FinishLine"));
         var game = Add<SnowGamePlay>("GamePlay");
         game.Player = Cars("Player", 4, "Player");
         game.AICar = new[] { Car("AICar0", "AICar") };
         Wire(game, ("transformm", 6), ("Levels", 3));
-        var finish = Finish(Add<SnowFinalPoint>("FinishLine"));
         Hide(game.PausePnl, game.TimeOver, finish.CompletePnl);
         Level(game.transformm);
     }

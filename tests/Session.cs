@@ -16,11 +16,19 @@ public abstract class Session : IDisposable
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1f;
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        Ads_Plugin_By_Ixrotor.Plugins_Initilization.calls.Clear();
     }
 
     protected string Account => @"E:\UnityTest\" + name + ".txt";
 
     protected static T Find<T>() where T : Component => UnityEngine.Object.FindObjectOfType<T>();
+
+    protected static T Open<T>(string scene) where T : Component
+    {
+        Scenes.Open(scene);
+        Frames(1);
+        return Find<T>();
+    }
 
     protected static void Type(GameObject field, string text) => field.GetComponent<InputField>().text = text;
 
