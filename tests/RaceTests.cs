@@ -173,29 +173,23 @@ public class RaceTests : Session
     public void SteeringModesSetBothFlagsInTheMenuAndTheRaces()
     {
         var menu = Open<MainManuHandl>("MainMenu");
-        var settings = RCC_Settings.Instance;
-        menu.Steering();
-        Assert.Equal((true, false), (settings.useSteeringWheelForSteering, settings.useAccelerometerForSteering));
-        menu.Tilt();
-        Assert.Equal((false, true), (settings.useSteeringWheelForSteering, settings.useAccelerometerForSteering));
-        menu.Controls();
-        Assert.Equal((false, false), (settings.useSteeringWheelForSteering, settings.useAccelerometerForSteering));
-
+        SteeringModes(menu.Steering, menu.Tilt, menu.Controls);
         var offroad = Open<OffroadGamePlay>("offroad");
-        offroad.Tilt();
-        Assert.Equal((false, true), (settings.useSteeringWheelForSteering, settings.useAccelerometerForSteering));
-        offroad.Steering();
-        Assert.Equal((true, false), (settings.useSteeringWheelForSteering, settings.useAccelerometerForSteering));
-        offroad.Controls();
-        Assert.Equal((false, false), (settings.useSteeringWheelForSteering, settings.useAccelerometerForSteering));
-
+        SteeringModes(offroad.Steering, offroad.Tilt, offroad.Controls);
         var snow = Open<SnowGamePlay>("scene1");
-        snow.Steering();
-        Assert.Equal((true, false), (settings.useSteeringWheelForSteering, settings.useAccelerometerForSteering));
-        snow.Tilt();
-        Assert.Equal((false, true), (settings.useSteeringWheelForSteering, settings.useAccelerometerForSteering));
-        snow.Controls();
-        Assert.Equal((false, false), (settings.useSteeringWheelForSteering, settings.useAccelerometerForSteering));
+        SteeringModes(snow.Steering, snow.Tilt, snow.Controls);
+    }
+
+    static void SteeringModes(System.Action steering, System.Action tilt, System.Action controls)
+    {
+        var settings = RCC_Settings.Instance;
+        foreach (var (mode, wheel, accelerometer) in new[] { (steering, true, false), (tilt, false, true), (controls, false, false) })
+        {
+            settings.useSteeringWheelForSteering = !wheel;
+            settings.useAccelerometerForSteering = !accelerometer;
+            mode();
+            Assert.Equal((wheel, accelerometer), (settings.useSteeringWheelForSteering, settings.useAccelerometerForSteering));
+        }
     }
 
     [Fact]
