@@ -1,6 +1,5 @@
 // Stand-in for UnityEngine.Object: names, Instantiate, Destroy and the rule that a destroyed
 // object tests false. Not Unity's code; the engine is not rebuilt here.
-using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
@@ -27,11 +26,6 @@ namespace UnityEngine
                 PlayerLoop.After(t, null, () => Destroy(obj));
             else if (obj is GameObject go)
                 go.DestroyTree();
-            else if (obj is Component c && c)
-            {
-                c.destroyed = true;
-                c.gameObject.components.Remove(c);
-            }
         }
 
         public static void DestroyObject(Object obj, float t = 0f) => Destroy(obj, t);
