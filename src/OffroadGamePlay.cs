@@ -102,7 +102,7 @@ Instantiate (Player [2], transformm[0].position, transformm[0].rotation);
 	
 if (PlayerPrefs.GetInt ("car4") == 1) {
 
-Instantiate (Player [2], transformm[0].position, transformm[0].rotation);
+Instantiate (Player [3], transformm[0].position, transformm[0].rotation);
 			}
 
 Instantiate (AICar[0],transformm[2].position,transformm[2].rotation);

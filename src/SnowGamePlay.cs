@@ -78,9 +78,8 @@ public class SnowGamePlay : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("car3") == 1) {
 				Instantiate (Player[2], transformm[0].position, transformm[0].rotation);
 			}
-			// car4 spawns the Player[2] prefab.
 			if (PlayerPrefs.GetInt ("car4") == 1) {
-				Instantiate (Player[2], transformm[0].position, transformm[0].rotation);
+				Instantiate (Player[3], transformm[0].position, transformm[0].rotation);
 			}
 
 			// Spawn points come in pairs per level: even indices hold the player's start and odd
@@ -104,7 +103,7 @@ public class SnowGamePlay : MonoBehaviour {
 				Instantiate (Player[2], transformm[2].position, transformm[2].rotation);
 			}
 			if (PlayerPrefs.GetInt ("car4") == 1) {
-				Instantiate (Player[2], transformm[2].position, transformm[2].rotation);
+				Instantiate (Player[3], transformm[2].position, transformm[2].rotation);
 			}
 			// The rival takes its position from slot 3 but its rotation from slot 2.
 			Instantiate (AICar[0], transformm[3].position, transformm[2].rotation);
@@ -126,7 +125,7 @@ public class SnowGamePlay : MonoBehaviour {
 				Instantiate (Player[2], transformm[4].position, transformm[4].rotation);
 			}
 			if (PlayerPrefs.GetInt ("car4") == 1) {
-				Instantiate (Player[2], transformm[4].position, transformm[4].rotation);
+				Instantiate (Player[3], transformm[4].position, transformm[4].rotation);
 			}
 			Instantiate (AICar[0], transformm[5].position, transformm[2].rotation);
 		}

@@ -19,12 +19,12 @@ public class RaceTests : Session
     [Fact]
     public void OffroadSpawnsTheChosenCarAndNextReturnsToTheLevelPanels()
     {
-        PlayerPrefs.SetInt("car2", 1);
+        PlayerPrefs.SetInt("car4", 1);
         Open<MainManuHandl>("MainMenu").OffroadLevel1();
         Frames(2);
         var game = Find<OffroadGamePlay>();
 
-        Assert.Equal(game.transformm[0].position.x, GameObject.Find("Player1(Clone)").transform.position.x);
+        Assert.Equal(game.transformm[0].position.x, GameObject.Find("Player3(Clone)").transform.position.x);
         Assert.Equal(game.transformm[2].position.x, GameObject.Find("AICar0(Clone)").transform.position.x);
         Assert.Equal(game.transformm[1].position.x, GameObject.Find("AICar1(Clone)").transform.position.x);
         Assert.Equal("99", game.time.text);
@@ -44,7 +44,7 @@ public class RaceTests : Session
         var game = Find<SnowGamePlay>();
 
         Assert.Equal("1", Scenes.Shown(game.Levels));
-        Assert.Equal(game.transformm[2].position.x, GameObject.Find("Player2(Clone)").transform.position.x);
+        Assert.Equal(game.transformm[2].position.x, GameObject.Find("Player3(Clone)").transform.position.x);
         Assert.Equal(game.transformm[3].position.x, GameObject.Find("AICar0(Clone)").transform.position.x);
         Assert.Equal("79", game.time.text);
         game.Nextbtn();
