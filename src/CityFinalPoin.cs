@@ -52,9 +52,8 @@ public class CityFinalPoin : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Time.deltaTime is zero while timeScale is 0, so this countdown halts after a finish. At
-        // 0.01 the 6 seconds take 600 real seconds.
-        loadtime -= Time.deltaTime;
+        // The countdown runs in unscaled time, so it goes on after a finish stops the race.
+        loadtime -= Time.unscaledDeltaTime;
         tim -= Time.deltaTime;
         // offCount counts every entering collider, tagged or not. The hurdle is hidden only while
         // it is exactly 1.

@@ -54,7 +54,7 @@ public class SnowFinalPoint : MonoBehaviour {
 		
 		tim -= Time.deltaTime;
 
-		loadtime -= Time.deltaTime;
+		loadtime -= Time.unscaledDeltaTime;
 
 		if (loadtime > 0 && adBool1) {
 			Ads_Plugin_By_Ixrotor.Plugins_Initilization.Level_Complete_Failed_Pause ("A", "H", "U");
@@ -119,9 +119,8 @@ public class SnowFinalPoint : MonoBehaviour {
 					adBool1 = true;
 					
 
-					// Pausing stops the race, but Update still runs because it counts down with
-					// deltaTime. With a time scale of zero, deltaTime is zero, so loadtime stays
-					// put while paused.
+					// Pausing stops the race; Update counts loadtime down in unscaled time, so the
+					// loading panel still hides after six seconds.
 					Time.timeScale = 0;
 
 

@@ -16,7 +16,7 @@ namespace UnityEngine
 
         public static void Frame(float seconds)
         {
-            Time.deltaTime = seconds * Time.timeScale;
+            Time.deltaTime = (Time.unscaledDeltaTime = seconds) * Time.timeScale;
             clock += Time.deltaTime;
             Input.NextFrame();
             var objects = GameObject.live.ToArray();
@@ -61,6 +61,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime;
+        public static float unscaledDeltaTime;
         public static float timeScale = 1f;
     }
 

@@ -218,6 +218,9 @@ public class RaceTests : Session
         Assert.Equal(new[] { "You", "Morgan", "Allie" }, new[] { winner.text, finish.namee[1].text, finish.namee[2].text });
         Assert.False(finish.Hurdle.activeSelf);
         Assert.Equal(0f, Time.timeScale);
+        Assert.True(finish.LaodingPnl.activeSelf);
+        Frames(60);
+        Assert.False(finish.LaodingPnl.activeSelf);
     }
 
     [Fact]
@@ -235,6 +238,9 @@ public class RaceTests : Session
         Assert.True(finish.ratus.activeSelf);
         Assert.Equal(new[] { "You", "Morkel", "Goldi" }, new[] { winner.text, finish.namee[1].text, finish.namee[2].text });
         Assert.Equal(0f, Time.timeScale);
+        Assert.True(finish.LaodingPnl.activeSelf);
+        Frames(61);
+        Assert.False(finish.LaodingPnl.activeSelf);
     }
 
     [Theory]
