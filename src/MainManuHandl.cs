@@ -558,7 +558,7 @@ public class MainManuHandl : MonoBehaviour
             PlayerPrefs.SetInt("car3", 0);
             PlayerPrefs.SetInt("car4", 0);
         }
-        if (_currentID == 3)
+        if (_currentID == 2 || _currentID == 3)
         {
             PlayerPrefs.SetInt("car1", 0);
             PlayerPrefs.SetInt("car2", 0);

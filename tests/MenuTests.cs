@@ -148,6 +148,7 @@ public class MenuTests : Session
     [Theory]
     [InlineData(0, "car1")]
     [InlineData(1, "car2")]
+    [InlineData(2, "car3")]
     [InlineData(3, "car3")]
     [InlineData(4, "car4")]
     public void GarageSelectStoresOneCar(int car, string key)
