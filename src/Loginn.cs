@@ -19,7 +19,7 @@ public class Loginn : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Input.GetKeyDown(KeyCode.Return) && Password != string.Empty && Password != string.Empty)
+        if (Input.GetKeyDown(KeyCode.Return) && Username != string.Empty && Password != string.Empty)
         {
             LoginBtn();
         }

@@ -163,6 +163,7 @@ Instantiate (AICar[1],transformm[1].position,transformm[1].rotation);
 			Player [0].transform.GetChild (0).transform.GetChild (0).transform.GetChild (0).transform.GetComponent<MeshRenderer> ().sharedMaterial.color = Color.yellow;
 			Player [1].transform.GetChild (0).transform.GetChild (0).transform.GetChild (0).transform.GetComponent<MeshRenderer> ().sharedMaterial.color = Color.yellow;
 			Player [2].transform.GetChild (0).transform.GetChild (0).transform.GetChild (0).transform.GetComponent<MeshRenderer> ().sharedMaterial.color = Color.yellow;
+			Player [3].transform.GetChild (0).transform.GetChild (0).transform.GetChild (0).transform.GetComponent<MeshRenderer> ().sharedMaterial.color = Color.yellow;
 
 		}
 	}

@@ -127,7 +127,7 @@ public class SnowGamePlay : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("car4") == 1) {
 				Instantiate (Player[3], transformm[4].position, transformm[4].rotation);
 			}
-			Instantiate (AICar[0], transformm[5].position, transformm[2].rotation);
+			Instantiate (AICar[0], transformm[5].position, transformm[5].rotation);
 		}
 
 		// sharedMaterial changes the prefab's material asset, so the colour affects every car
