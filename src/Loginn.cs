@@ -153,7 +153,7 @@ public class Loginn : MonoBehaviour
                 password.GetComponent<InputField>().text = string.Empty;
 
 
-                PlayerPrefs.SetString("PlayerName", Lines[0].ToString());
+                PlayerPrefs.SetString("PlayerName", Lines[0]);
                 print("Login succed");
                 print("Player Name :" + PlayerPrefs.GetString("PlayerName"));
                 SceneManager.LoadScene("MainMenu");

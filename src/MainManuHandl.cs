@@ -3,7 +3,6 @@ using UnityEngine;
 using Ads_Plugin_By_Ixrotor;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
-using Ads_Plugin_By_Ixrotor;
 using UnityEngine.SceneManagement;
 
 
@@ -55,7 +54,7 @@ public class MainManuHandl : MonoBehaviour
         Time.timeScale = 1;
         Plugins_Initilization.Show_AdmobBanner_TopLeft_SmallSize();
         PlayerPrefs.SetInt("freemode", 0);
-        nameTxt.text = PlayerPrefs.GetString("PlayerName").ToString();
+        nameTxt.text = PlayerPrefs.GetString("PlayerName");
         // "failmain" set to 1 brings the player back to the main panel (Panel[0]) with the others
         // hidden.
         if (PlayerPrefs.GetInt("failmain") == 1)
@@ -210,7 +209,7 @@ public class MainManuHandl : MonoBehaviour
                 // msToWait is a float, so the difference is computed in float and can go negative.
                 // The label is only refreshed on this branch, which runs while IsChstReady is
                 // false, so secondsLeft stays positive here.
-                float secondsLeft = (float)(msToWait - m) / 1000.0f;
+                float secondsLeft = (msToWait - m) / 1000.0f;
 
                 string tst = string.Empty;
                 // Hours are not zero-padded, while minutes and seconds are. 81,000 seconds becomes
@@ -263,7 +262,7 @@ public class MainManuHandl : MonoBehaviour
     {
         ulong diff = ((ulong)DateTime.Now.Ticks) - lastchChsOpn;
         ulong m = diff / TimeSpan.TicksPerMillisecond;
-        float secondsLeft = (float)(msToWait - m) / 1000.0f;
+        float secondsLeft = (msToWait - m) / 1000.0f;
 
         if (secondsLeft < 0)
         {
