@@ -28,7 +28,7 @@ public class MainManuHandl : MonoBehaviour
     public Text nameTxt;
     public GameObject[] ColorBtnArr;
     public GameObject ChestBtn;
-    private ulong lastchChsOpn;
+    private ulong lastChestOpen;
     public Text chesttimer;
     public GameObject[] ratea;
     /// <summary>
@@ -123,14 +123,14 @@ public class MainManuHandl : MonoBehaviour
         {
             print("internet chl rha h");
         }
-        // If the key is missing or unparsable, TryParse leaves lastchChsOpn at 0. The elapsed time
+        // If the key is missing or unparsable, TryParse leaves lastChestOpen at 0. The elapsed time
         // is then the whole tick count since year 1, far more than a day, so the chest counts as
         // ready on a first run.
-        ulong.TryParse(PlayerPrefs.GetString("LastChstOpn"), out lastchChsOpn);
+        ulong.TryParse(PlayerPrefs.GetString("LastChstOpn"), out lastChestOpen);
 
         // Disabling the button here is what makes Update show the countdown, because Update only
         // looks at the chest while the button is not interactable.
-        if (IsChstReady() == false)
+        if (IsChestReady() == false)
         {
             ChestBtn.transform.GetComponent<Button>().interactable = false;
         }
@@ -192,7 +192,7 @@ public class MainManuHandl : MonoBehaviour
         // for that frame.
         if (ChestBtn.transform.GetComponent<Button>().IsInteractable() == false)
         {
-            if (IsChstReady())
+            if (IsChestReady())
             {
                 ChestBtn.transform.GetComponent<Button>().interactable = true;
                 chesttimer.text = "Ready!";
@@ -204,24 +204,24 @@ public class MainManuHandl : MonoBehaviour
                 // by TicksPerMillisecond (10,000) gives milliseconds. For example, 90 minutes
                 // after opening, m is 5,400,000, so secondsLeft is (86,400,000 - 5,400,000) / 1000
                 // = 81,000.
-                ulong diff = ((ulong)System.DateTime.Now.Ticks) - lastchChsOpn;
+                ulong diff = ((ulong)System.DateTime.Now.Ticks) - lastChestOpen;
                 ulong m = diff / TimeSpan.TicksPerMillisecond;
                 // msToWait is a float, so the difference is computed in float and can go negative.
-                // The label is only refreshed on this branch, which runs while IsChstReady is
+                // The label is only refreshed on this branch, which runs while IsChestReady is
                 // false, so secondsLeft stays positive here.
                 float secondsLeft = (msToWait - m) / 1000.0f;
 
-                string tst = string.Empty;
+                string timerText = string.Empty;
                 // Hours are not zero-padded, while minutes and seconds are. 81,000 seconds becomes
                 // "22:30:00", and 300 seconds becomes "0:05:00".
-                tst += ((int)secondsLeft / 3600).ToString() + ":";
+                timerText += ((int)secondsLeft / 3600).ToString() + ":";
                 // Whole hours are removed first so that the minute and second parts come from the
                 // remainder. With 81,000, that leaves 1,800, which gives 30 minutes and 0 seconds.
                 secondsLeft -= ((int)(secondsLeft / 3600)) * 3600;
-                tst += ((int)secondsLeft / 60).ToString("00") + ":";
-                tst += ((int)secondsLeft % 60).ToString("00");
+                timerText += ((int)secondsLeft / 60).ToString("00") + ":";
+                timerText += ((int)secondsLeft % 60).ToString("00");
 
-                chesttimer.text = tst;
+                chesttimer.text = timerText;
             }
         }
 
@@ -247,8 +247,8 @@ public class MainManuHandl : MonoBehaviour
     {
         // The current time is stored both in memory and in PlayerPrefs, so the 24-hour wait also
         // holds across restarts.
-        lastchChsOpn = ((ulong)DateTime.Now.Ticks);
-        PlayerPrefs.SetString("LastChstOpn", lastchChsOpn.ToString());
+        lastChestOpen = ((ulong)DateTime.Now.Ticks);
+        PlayerPrefs.SetString("LastChstOpn", lastChestOpen.ToString());
         ChestBtn.transform.GetComponent<Button>().interactable = false;
         // Each claim adds 1000 to the "Cashh" balance.
         PlayerPrefs.SetInt("Cashh", PlayerPrefs.GetInt("Cashh") + 1000);
@@ -258,9 +258,9 @@ public class MainManuHandl : MonoBehaviour
     /// The chest is ready only once strictly more than msToWait milliseconds have passed. Exactly
     /// 24 hours still counts as not ready.
     /// </summary>
-    bool IsChstReady()
+    bool IsChestReady()
     {
-        ulong diff = ((ulong)DateTime.Now.Ticks) - lastchChsOpn;
+        ulong diff = ((ulong)DateTime.Now.Ticks) - lastChestOpen;
         ulong m = diff / TimeSpan.TicksPerMillisecond;
         float secondsLeft = (msToWait - m) / 1000.0f;
 
