@@ -31,8 +31,8 @@ public class Loginn : MonoBehaviour
 
     public void LoginBtn()
     {
-        bool pass1 = false;
-        bool pass2 = false;
+        bool isUserNameDone = false;
+        bool isPasswordDone = false;
         if (Application.internetReachability == NetworkReachability.NotReachable)
 
         {//network not avaliable
@@ -49,7 +49,7 @@ public class Loginn : MonoBehaviour
                 if (File.Exists(@"E:\UnityTest\" + Username + ".txt"))
                 {
 
-                    pass1 = true;
+                    isUserNameDone = true;
                     Lines = File.ReadAllLines(@"E:\UnityTest\" + Username + ".txt");
                 }
                 else
@@ -88,22 +88,18 @@ public class Loginn : MonoBehaviour
                 {
 
 
-                    int AEC = 1;
-                    char c; string data;
-                    data = Lines[1];
+                    int count = 1;
                     DecryptedPass = string.Empty;
-                    foreach (var i in data)
+                    foreach (char ch in Lines[1])
                     {
-                        c = i;
-                        AEC++;
-                        char check1 = ((char)(c / AEC));
-                        DecryptedPass = DecryptedPass + (check1.ToString());
+                        count++;
+                        DecryptedPass += ((char)(ch / count)).ToString();
                     }
 
                     if (Password == DecryptedPass)
                     {
 
-                        pass2 = true;
+                        isPasswordDone = true;
                     }
                     else
                     {
@@ -147,7 +143,7 @@ public class Loginn : MonoBehaviour
                     Panels[2].SetActive(true);
                 }
             }
-            if (pass1 == true && pass2 == true)
+            if (isUserNameDone && isPasswordDone)
             {
                 username.GetComponent<InputField>().text = string.Empty;
                 password.GetComponent<InputField>().text = string.Empty;

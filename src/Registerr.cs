@@ -78,14 +78,14 @@ public class Registerr : MonoBehaviour
         }
         if (isUserNameDone && isPasswordDone && isConfPasswordDone)
         {
-            bool bol = true;
+            bool first = true;
             int count = 1;
             foreach (char ch in Password)
             {
-                if (bol)
+                if (first)
                 {
                     Password = string.Empty;
-                    bol = false;
+                    first = false;
                 }
                 count++;
                 Password += ((char)(ch * count)).ToString();
