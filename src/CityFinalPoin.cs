@@ -18,9 +18,9 @@ public class CityFinalPoin : MonoBehaviour
     /// </summary>
     int count;
     /// <summary>
-    /// countt is the read position while the order is copied into namee[3..5]. It starts at 0.
+    /// readIndex is the read position while the order is copied into namee[3..5]. It starts at 0.
     /// </summary>
-    int countt;
+    int readIndex;
     public GameObject Hurdle;
     int offCount;
     public GameObject Car10;
@@ -137,8 +137,8 @@ public class CityFinalPoin : MonoBehaviour
                     PlayerPrefs.SetInt("failmain", 1);
                     for (int i = 3; i < 6; i++)
                     {
-                        namee[i].text = carName[countt].text;
-                        countt++;
+                        namee[i].text = carName[readIndex].text;
+                        readIndex++;
                     }
                     LaodingPnl.SetActive(true);
                     loadtime = 6.0f;
@@ -157,8 +157,8 @@ public class CityFinalPoin : MonoBehaviour
 
                     for (int i = 3; i < 6; i++)
                     {
-                        namee[i].text = carName[countt].text;
-                        countt++;
+                        namee[i].text = carName[readIndex].text;
+                        readIndex++;
                     }
 
                     LaodingPnl.SetActive(true);
@@ -218,8 +218,8 @@ public class CityFinalPoin : MonoBehaviour
                     PlayerPrefs.SetInt("failmain", 1);
                     for (int i = 3; i < 6; i++)
                     {
-                        namee[i].text = carName[countt].text;
-                        countt++;
+                        namee[i].text = carName[readIndex].text;
+                        readIndex++;
                     }
                     LaodingPnl.SetActive(true);
                     loadtime = 6.0f;
@@ -236,8 +236,8 @@ public class CityFinalPoin : MonoBehaviour
 
                     for (int i = 3; i < 6; i++)
                     {
-                        namee[i].text = carName[countt].text;
-                        countt++;
+                        namee[i].text = carName[readIndex].text;
+                        readIndex++;
                     }
 
                     LaodingPnl.SetActive(true);
@@ -297,8 +297,8 @@ public class CityFinalPoin : MonoBehaviour
                         PlayerPrefs.SetInt("failmain", 1);
                         for (int i = 3; i < 6; i++)
                         {
-                            namee[i].text = carName[countt].text;
-                            countt++;
+                            namee[i].text = carName[readIndex].text;
+                            readIndex++;
                         }
                         LaodingPnl.SetActive(true);
 
@@ -318,8 +318,8 @@ public class CityFinalPoin : MonoBehaviour
 
                         for (int i = 3; i < 6; i++)
                         {
-                            namee[i].text = carName[countt].text;
-                            countt++;
+                            namee[i].text = carName[readIndex].text;
+                            readIndex++;
                         }
                         LaodingPnl.SetActive(true);
 

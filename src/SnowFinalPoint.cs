@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class SnowFinalPoint : MonoBehaviour {
 	public Text[] carName;
 	int count;
-	int countt;
+	int readIndex;
 	public GameObject Car10;
 	public GameObject Car60;
 
@@ -133,12 +133,12 @@ public class SnowFinalPoint : MonoBehaviour {
 					PausePnl.SetActive (false);
 					rccpanel.SetActive (false);
 					PlayerPrefs.SetInt ("failmain", 1);
-					// countt is never reset, so a second pass of this loop in the same scene would
+					// readIndex is never reset, so a second pass of this loop in the same scene would
 					// index past the end of carName.
 					for (int i = 3; i < 6; i++) {
 
-						namee [i].text = carName [countt].text;
-						countt++;
+						namee [i].text = carName [readIndex].text;
+						readIndex++;
 					}
 					LaodingPnl.SetActive (true);
 					loadtime = 6;
@@ -156,8 +156,8 @@ public class SnowFinalPoint : MonoBehaviour {
 					PlayerPrefs.SetInt ("failmain", 1);
 					for (int i = 3; i < 6; i++) {
 
-						namee [i].text = carName [countt].text;
-						countt++;
+						namee [i].text = carName [readIndex].text;
+						readIndex++;
 
 					}
 					LaodingPnl.SetActive (true);
@@ -218,8 +218,8 @@ public class SnowFinalPoint : MonoBehaviour {
 					PlayerPrefs.SetInt ("failmain", 1);
 					for (int i = 3; i < 6; i++) {
 
-						namee [i].text = carName [countt].text;
-						countt++;
+						namee [i].text = carName [readIndex].text;
+						readIndex++;
 					}
 					LaodingPnl.SetActive (true);
 					loadtime = 6;
@@ -235,8 +235,8 @@ public class SnowFinalPoint : MonoBehaviour {
 					PlayerPrefs.SetInt ("failmain", 1);
 					for (int i = 3; i < 6; i++) {
 
-						namee [i].text = carName [countt].text;
-						countt++;
+						namee [i].text = carName [readIndex].text;
+						readIndex++;
 
 					}
 					LaodingPnl.SetActive (true);
@@ -297,8 +297,8 @@ public class SnowFinalPoint : MonoBehaviour {
 					PlayerPrefs.SetInt ("failmain", 1);
 					for (int i = 3; i < 6; i++) {
 
-						namee [i].text = carName [countt].text;
-						countt++;
+						namee [i].text = carName [readIndex].text;
+						readIndex++;
 
 					}
 					LaodingPnl.SetActive (true);
@@ -315,8 +315,8 @@ public class SnowFinalPoint : MonoBehaviour {
 					PlayerPrefs.SetInt ("failmain", 1);
 					for (int i = 3; i < 6; i++) {
 
-						namee [i].text = carName [countt].text;
-						countt++;
+						namee [i].text = carName [readIndex].text;
+						readIndex++;
 
 					}
 					LaodingPnl.SetActive (true);
