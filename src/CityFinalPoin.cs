@@ -30,7 +30,7 @@ public class CityFinalPoin : MonoBehaviour
     public GameObject rccpanel;
     public GameObject ratus;
     float tim;
-    bool adBool1;
+    bool adPending;
     bool adbool2;
     bool adbool3;
     public float loadtime;
@@ -41,7 +41,7 @@ public class CityFinalPoin : MonoBehaviour
         loadtime = 6.0f;
         Time.timeScale = 1.0f;
         rccpanel.SetActive(true);
-        adBool1 = true;
+        adPending = true;
         adbool2 = true;
         adbool3 = true;
         count = 0;
@@ -62,18 +62,18 @@ public class CityFinalPoin : MonoBehaviour
             Hurdle.SetActive(false);
 
         }
-        // Start and every finish set loadtime to 6 with adBool1 true, so this call runs once per
+        // Start and every finish set loadtime to 6 with adPending true, so this call runs once per
         // such reset.
-        if (loadtime > 0 && adBool1)
+        if (loadtime > 0 && adPending)
         {
             Ads_Plugin_By_Ixrotor.Plugins_Initilization.Level_Complete_Failed_Pause("A", "H", "U");
-            adBool1 = false;
+            adPending = false;
 
         }
         if (loadtime <= 0)
         {
             LaodingPnl.SetActive(false);
-            adBool1 = true;
+            adPending = true;
         }
     }
 
@@ -121,7 +121,7 @@ public class CityFinalPoin : MonoBehaviour
                     namee[2].text = "Allie";
                     LaodingPnl.SetActive(true);
                     loadtime = 6.0f;
-                    adBool1 = true;
+                    adPending = true;
                     // With timeScale 0, physics stops, so no further trigger entries are
                     // processed.
                     Time.timeScale = 0;
@@ -142,7 +142,7 @@ public class CityFinalPoin : MonoBehaviour
                     }
                     LaodingPnl.SetActive(true);
                     loadtime = 6.0f;
-                    adBool1 = true;
+                    adPending = true;
                     Time.timeScale = 0;
 
 
@@ -163,7 +163,7 @@ public class CityFinalPoin : MonoBehaviour
 
                     LaodingPnl.SetActive(true);
                     loadtime = 6.0f;
-                    adBool1 = true;
+                    adPending = true;
                     Time.timeScale = 0;
                 }
             }
@@ -207,7 +207,7 @@ public class CityFinalPoin : MonoBehaviour
                     LaodingPnl.SetActive(true);
 
                     loadtime = 6.0f;
-                    adBool1 = true;
+                    adPending = true;
                     Time.timeScale = 0;
                 }
                 if (count == 2)
@@ -223,7 +223,7 @@ public class CityFinalPoin : MonoBehaviour
                     }
                     LaodingPnl.SetActive(true);
                     loadtime = 6.0f;
-                    adBool1 = true;
+                    adPending = true;
                     Time.timeScale = 0;
 
                 }
@@ -242,7 +242,7 @@ public class CityFinalPoin : MonoBehaviour
 
                     LaodingPnl.SetActive(true);
                     loadtime = 6.0f;
-                    adBool1 = true;
+                    adPending = true;
                     Time.timeScale = 0;
                 }
             }
@@ -284,7 +284,7 @@ public class CityFinalPoin : MonoBehaviour
                         namee[2].text = "Allie";
                         LaodingPnl.SetActive(true);
                         loadtime = 6.0f;
-                        adBool1 = true;
+                        adPending = true;
                         // This branch slows time to 1% instead of stopping it, so physics keeps
                         // running.
                         Time.timeScale = 0.01f;
@@ -303,7 +303,7 @@ public class CityFinalPoin : MonoBehaviour
                         LaodingPnl.SetActive(true);
 
                         loadtime = 6.0f;
-                        adBool1 = true;
+                        adPending = true;
                         Time.timeScale = 0;
 
 
@@ -324,7 +324,7 @@ public class CityFinalPoin : MonoBehaviour
                         LaodingPnl.SetActive(true);
 
                         loadtime = 6.0f;
-                        adBool1 = true;
+                        adPending = true;
                         Time.timeScale = 0;
                     }
                 }

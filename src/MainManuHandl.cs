@@ -36,7 +36,7 @@ public class MainManuHandl : MonoBehaviour
     /// </summary>
     public float msToWait = 86400000f;
     bool adBoolh;
-    bool adBool1;
+    bool adPending;
     bool adbool2;
     bool adbool3;
     public float loadtime;
@@ -47,7 +47,7 @@ public class MainManuHandl : MonoBehaviour
     {
         // A 6-second loading window starts with the scene, and an ad is allowed during it.
         loadtime = 6f;
-        adBool1 = true;
+        adPending = true;
         
         // The timescale is reset to 1 so that the loading countdown, which uses Time.deltaTime,
         // actually progresses in this scene.
@@ -225,19 +225,19 @@ public class MainManuHandl : MonoBehaviour
             }
         }
 
-        // adBool1 lets the ad call run once per loading window instead of on every frame. It is
+        // adPending lets the ad call run once per loading window instead of on every frame. It is
         // cleared right after the call.
-        if (loadtime>0 && adBool1)
+        if (loadtime>0 && adPending)
         {
             Plugins_Initilization.Level_Complete_Failed_Pause("A", "U", "H");
-            adBool1=false;
+            adPending=false;
         }
         // After the countdown ends, the loading panel is hidden. loadtime keeps decreasing below
         // zero, so this branch then runs every frame.
         if(loadtime<=0)
         {
             LaodingPnl.SetActive(false);
-            adBool1 = true;
+            adPending = true;
         }
 
     }
@@ -580,10 +580,10 @@ public class MainManuHandl : MonoBehaviour
         Panel[5].SetActive(true);
         Panel[6].SetActive(true);
         LaodingPnl.SetActive(true);
-        // loadtime and adBool1 are reset together so that Update shows the ad once and then hides
+        // loadtime and adPending are reset together so that Update shows the ad once and then hides
         // LaodingPnl.
         loadtime = 6f;
-        adBool1 = true;
+        adPending = true;
     }
     public void MainManuNext()
     {

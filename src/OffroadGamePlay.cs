@@ -22,7 +22,7 @@ public class OffroadGamePlay : MonoBehaviour {
 
 
 	public AudioSource AudSrc;
-	bool adBool1,adbool2,adbool3;
+	bool adPending,adbool2,adbool3;
 	public float loadtime;
 	public GameObject LaodingPnl;
 
@@ -64,7 +64,7 @@ RccPanel [4].SetActive (true);
 
 
  loadtime=6;
-		 adBool1 = true;
+		 adPending = true;
 		adbool2 = true;
 		adbool3 = true;
 
@@ -214,16 +214,16 @@ if (chk) {
 
 		}
 
-		 if (loadtime >0 && adBool1==true){
+		 if (loadtime >0 && adPending==true){
             Plugins_Initilization.Level_Complete_Failed_Pause("A", "H", "U");
-            adBool1 = false;
+            adPending = false;
      
         }
     
 		  if (loadtime <=0){
            
             LaodingPnl.SetActive(false);
-			adBool1 = true;
+			adPending = true;
   }
 
 
@@ -295,7 +295,7 @@ GamePlayPnl.SetActive (false);
 LaodingPnl.SetActive (false);
 
 loadtime = 6;
-		 adBool1 = true;
+		 adPending = true;
 
 	}
 

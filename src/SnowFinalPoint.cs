@@ -22,7 +22,7 @@ public class SnowFinalPoint : MonoBehaviour {
 	public GameObject rccpanel;
 	float tim;
 	public Text[] namee;
-	bool adBool1;
+	bool adPending;
 	bool adbool2;
 	bool adbool3;
 	public float loadtime;
@@ -38,7 +38,7 @@ public class SnowFinalPoint : MonoBehaviour {
 
 		// Six seconds of loading time; Update hides the loading panel once this runs out.
 		loadtime = 6;
-		adBool1 = true;
+		adPending = true;
 		adbool2 = true;
 		adbool3 = true;
 		count = 0;
@@ -47,7 +47,7 @@ public class SnowFinalPoint : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The ad call fires at most once per loading window, and adBool1 rearms it only after the
+	/// The ad call fires at most once per loading window, and adPending rearms it only after the
 	/// window has ended.
 	/// </summary>
 	void Update () {
@@ -56,14 +56,14 @@ public class SnowFinalPoint : MonoBehaviour {
 
 		loadtime -= Time.unscaledDeltaTime;
 
-		if (loadtime > 0 && adBool1) {
+		if (loadtime > 0 && adPending) {
 			Ads_Plugin_By_Ixrotor.Plugins_Initilization.Level_Complete_Failed_Pause ("A", "H", "U");
-			adBool1 = false;
+			adPending = false;
 		}
 
 		if (loadtime <= 0) {
 			LaodingPnl.SetActive (false); 
-			adBool1 = true;
+			adPending = true;
 
 		}
 	}
@@ -116,7 +116,7 @@ public class SnowFinalPoint : MonoBehaviour {
 
 					LaodingPnl.SetActive (true);
 					loadtime = 6;
-					adBool1 = true;
+					adPending = true;
 					
 
 					// Pausing stops the race; Update counts loadtime down in unscaled time, so the
@@ -142,7 +142,7 @@ public class SnowFinalPoint : MonoBehaviour {
 					}
 					LaodingPnl.SetActive (true);
 					loadtime = 6;
-					adBool1 = true;
+					adPending = true;
 
 					Time.timeScale = 0;
 				}
@@ -162,7 +162,7 @@ public class SnowFinalPoint : MonoBehaviour {
 					}
 					LaodingPnl.SetActive (true);
 					loadtime = 6;
-					adBool1 = true;
+					adPending = true;
 
 					Time.timeScale = 0.01f;
 				}
@@ -207,7 +207,7 @@ public class SnowFinalPoint : MonoBehaviour {
 
 					LaodingPnl.SetActive (true);
 					loadtime = 6;
-					adBool1 = true;
+					adPending = true;
 					Time.timeScale = 0;
 				}
 				if (count == 2) {
@@ -223,7 +223,7 @@ public class SnowFinalPoint : MonoBehaviour {
 					}
 					LaodingPnl.SetActive (true);
 					loadtime = 6;
-					adBool1 = true;
+					adPending = true;
 
 					Time.timeScale = 0;
 				}
@@ -241,7 +241,7 @@ public class SnowFinalPoint : MonoBehaviour {
 					}
 					LaodingPnl.SetActive (true);
 					loadtime = 6;
-					adBool1 = true;
+					adPending = true;
 
 					Time.timeScale = 0;
 				}
@@ -285,7 +285,7 @@ public class SnowFinalPoint : MonoBehaviour {
 
 					LaodingPnl.SetActive (true);
 					loadtime = 6;
-					adBool1 = true;
+					adPending = true;
 
 					Time.timeScale = 0;
 				}
@@ -303,7 +303,7 @@ public class SnowFinalPoint : MonoBehaviour {
 					}
 					LaodingPnl.SetActive (true);
 					loadtime = 6;
-					adBool1 = true;
+					adPending = true;
 
 					Time.timeScale = 0;
 				}
@@ -321,7 +321,7 @@ public class SnowFinalPoint : MonoBehaviour {
 					}
 					LaodingPnl.SetActive (true);
 					loadtime = 6;
-					adBool1 = true;
+					adPending = true;
 
 					Time.timeScale = 0;
 				}

@@ -22,7 +22,7 @@ public class SnowGamePlay : MonoBehaviour {
 	public GameObject[] AICar;
 	public GameObject[] Levels;
 	public GameObject DLightl;
-	bool adBool1;
+	bool adPending;
 	bool adbool2;
 	bool adbool3;
 	public GameObject ratus;
@@ -46,7 +46,7 @@ public class SnowGamePlay : MonoBehaviour {
 		}
 		PlayerPrefs.SetInt ("failmain", 0);
 		loadtime = 6;
-		adBool1 = true;
+		adPending = true;
 		adbool2 = true;
 		adbool3 = true;
 
@@ -202,14 +202,14 @@ public class SnowGamePlay : MonoBehaviour {
 			Time.timeScale = 1;
 		}
 
-		if (loadtime > 0 && adBool1) {
+		if (loadtime > 0 && adPending) {
 			Ads_Plugin_By_Ixrotor.Plugins_Initilization.Level_Complete_Failed_Pause ("A", "H", "U");
-			adBool1 = false;
+			adPending = false;
 		}
 
 		if (loadtime <= 0) {
 			LaodingPnl.SetActive (false); 
-			adBool1 = true;
+			adPending = true;
 
 		}
 
@@ -270,7 +270,7 @@ public class SnowGamePlay : MonoBehaviour {
 
 		GamePlayPnl.SetActive (false);
 		loadtime = 6;
-		adBool1 = true;
+		adPending = true;
 
 	}
 
